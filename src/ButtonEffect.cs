@@ -1,0 +1,23 @@
+using UnityEngine;
+    
+
+public class ButtonEffect : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () 
+	{
+	// For an upright object, this 5° tilt plus the ping-pong to -5° gives a 10° swing at 45° per
+	// second.
+	gameObject.transform.Rotate(new Vector3(0,0,5));
+	    iTween.RotateTo(gameObject,iTween.Hash("z",-5f,
+	                                      "loopType", iTween.LoopType.pingPong, 
+	                                      "speed",45f,
+	                                      "easeType",iTween.EaseType.linear));         
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+}       
