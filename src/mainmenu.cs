@@ -20,6 +20,7 @@ public class mainmenu : MonoBehaviour {
 			// the dialog.
 			iTween.MoveTo(GameObject.Find("exitdialog"),iTween.Hash("x",0f,"easeType",iTween.EaseType.linear));	
 			playbtn.SetActive(false);
+			GameManager.Instance.b_ExitDialogEnable = true;
 		}
 	}
 	void play()
@@ -43,5 +44,6 @@ public class mainmenu : MonoBehaviour {
 		// Slides the dialog back to x 10, off screen, and restores play.
 		iTween.MoveTo(GameObject.Find("exitdialog"),iTween.Hash("x",10f,"easeType",iTween.EaseType.linear));
 		playbtn.SetActive(true);
+		GameManager.Instance.b_ExitDialogEnable = false;
 	}
 }
