@@ -34,6 +34,13 @@ public abstract class World
 		Application.LoadLevel(level);
 	}
 
+	// Same x and y to three decimals.
+	protected static void Near(Vector3 expected, Vector3 actual)
+	{
+		Assert.Equal(expected.x, actual.x, 3);
+		Assert.Equal(expected.y, actual.y, 3);
+	}
+
 	// Presses the object, drags it to (x, y) a frame at a time and releases it.
 	protected static void DragTo(GameObject go, float x, float y)
 	{
