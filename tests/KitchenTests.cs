@@ -47,7 +47,9 @@ public class KitchenTests : World
 		Engine.Step();
 		Tap(1, 3);
 		Assert.Equal(2, Find("1").GetComponent<tk2dSprite>().spriteId);
-		Tap(1, 2);
+		Tap(1, 1);
+		Assert.Equal(0f, At("1").x);
+		Tap(1, 1);
 		Assert.Equal(10f, At("1").x, 3);
 		Assert.Equal(-1.64f, At("2").x, 3);
 		Tap(2, 5);
