@@ -43,7 +43,7 @@ namespace UnityEngine
 				if (b.started && Runs(b))
 					Call(b, "Update");
 			foreach (Coroutine c in coroutines.ToArray())
-				if (c.owner.destroyed || c.owner.gameObject.destroyed)
+				if (c.owner.destroyed)
 					coroutines.Remove(c);
 				else if (frame >= c.resumeFrame && now >= c.resumeAt && coroutines.Contains(c))
 					c.Advance();
@@ -62,7 +62,6 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects.ToArray())
 				g.Purge();
-			objects.Clear();
 			coroutines.Clear();
 			touching.Clear();
 			keysDown.Clear();
