@@ -29,7 +29,7 @@ namespace UnityEngine
 			Time.deltaTime = dt;
 			Triggers();
 			List<MonoBehaviour> live = new List<MonoBehaviour>();
-			foreach (GameObject g in objects.ToArray())
+			foreach (GameObject g in objects)
 				foreach (Component c in g.components)
 					if (c is MonoBehaviour)
 						live.Add((MonoBehaviour)c);
@@ -45,7 +45,7 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToArray())
 				if (c.owner.destroyed)
 					coroutines.Remove(c);
-				else if (frame >= c.resumeFrame && now >= c.resumeAt && coroutines.Contains(c))
+				else if (frame >= c.resumeFrame && now >= c.resumeAt)
 					c.Advance();
 			keysDown.Clear();
 			keysUp.Clear();

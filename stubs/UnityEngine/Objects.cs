@@ -115,7 +115,7 @@ namespace UnityEngine
 			copy.transform.localScale = transform.localScale;
 			foreach (Component c in components)
 				copy.components.Add(c.CopyTo(copy));
-			foreach (Transform child in transform.children.ToArray())
+			foreach (Transform child in transform.children)
 				child.gameObject.Copy(copy.transform);
 			return copy;
 		}
@@ -133,8 +133,6 @@ namespace UnityEngine
 
 		internal override void Remove()
 		{
-			if (destroyed)
-				return;
 			if (activeInHierarchy)
 				Disabled();
 			transform.parent = null;
@@ -172,7 +170,7 @@ namespace UnityEngine
 
 		internal override void Remove()
 		{
-			if (this is Behaviour && ((Behaviour)this).enabled)
+			if (this is Behaviour)
 				((Behaviour)this).enabled = false;
 			destroyed = true;
 			gameObject.components.Remove(this);
