@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// Checkout scene: each packed item slides to the scanner, a random price shows, and the child taps
 /// that number and then plus to add it to the running total. Statics carry state between button
-/// handlers and are not reset for totalcount.
+/// handlers; Start clears totalcount with totalamount for each visit.
 /// </summary>
 public class Scene4 : MonoBehaviour {
 
@@ -27,9 +27,9 @@ public GameObject[] arraynum;
  public static bool firsttime;
  public bool once;
     void Start () {
-	// totalcount is static and is not cleared here, so a replayed scene starts adding onto the
-	// previous run's sum.
+	// totalcount is static, so it is cleared with totalamount: each visit sums from 0.
 	GameManager.Instance.totalamount=0;
+	totalcount=0;
 	checkfalse=false;
 	forward.SetActive(false);//after end it will active 
 	counteritems=0;

@@ -16,7 +16,7 @@ public class CheckoutTests : World
 		GameManager.Instance.counter = 2;
 		GameManager.Instance.array[1] = "milk";
 		GameManager.Instance.array[2] = "bread";
-		Scene4.totalcount = 0;
+		Scene4.totalcount = 40;
 		Make("milk", 8f, 0f);
 		Make("bread", 8f, 0f);
 		Make("lifafa", 8f, 0f);
