@@ -11,7 +11,7 @@ public class iTween : MonoBehaviour
 
 	string kind;
 	Hashtable args;
-	bool begun;
+	bool begun, local;
 	Vector3 from, to;
 	float duration, elapsed;
 
@@ -105,7 +105,7 @@ public class iTween : MonoBehaviour
 	void Begin()
 	{
 		begun = true;
-		bool local = args["islocal"] is bool && (bool)args["islocal"];
+		local = args["islocal"] is bool && (bool)args["islocal"];
 		from = kind == "rotate" ? transform.eulerAngles : kind == "scale" ? transform.localScale : local ? transform.localPosition : transform.position;
 		if (kind == "shake")
 			to = new Vector3(Number("x", 0f), Number("y", 0f), Number("z", 0f));
@@ -131,7 +131,7 @@ public class iTween : MonoBehaviour
 			transform.eulerAngles = value;
 		else if (kind == "scale")
 			transform.localScale = value;
-		else if (args["islocal"] is bool && (bool)args["islocal"])
+		else if (local)
 			transform.localPosition = value;
 		else
 			transform.position = value;
