@@ -91,7 +91,7 @@ public class Drag : MonoBehaviour
         // Level 3 snaps back at once, with no tween, and hides arrow4.
         if (Application.loadedLevel == 3)           //condition for game 4 so that if fruit drops back it goes back to position and arrow dosent show 
            {
-                 gameObject.transform.position = this.pos;
+                 gameObject.transform.localPosition = this.pos;
                  GameObject.Find("arrow4").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 
             }

@@ -31,6 +31,7 @@ public GameObject[] arraynum;
 	GameManager.Instance.totalamount=0;
 	totalcount=0;
 	checkfalse=false;
+	disablebutton();//keys open when a price shows in tbarcode(), not on a last visit's price
 	forward.SetActive(false);//after end it will active 
 	counteritems=0;
 	firsttime=true;
@@ -130,6 +131,7 @@ arrow.transform.position=new Vector2(GameObject.Find(""+randomnum).transform.pos
 firsttime=false;
 } 
 	GameObject.Find("TextMesh").GetComponent<tk2dTextMesh>().text=""+randomnum;
+	buttonenable();
 }
 public void gone(){
 // counteritem is already one past the current item, so counteritem-1 is the one on the scanner;
@@ -146,7 +148,7 @@ public void btncalc(int num){//number press
 	GameObject.Find("TextMesh (1)").GetComponent<tk2dTextMesh>().text=""+calcnum;
 	GameObject.Find("+").GetComponent<tk2dButton>().enabled=true;
 	checkfalse=true;
-	// Keys stay locked until plus succeeds, so a price is added once per item.
+	// Keys stay locked until the next price shows, so a price is added once per item.
 	disablebutton();
 	}
 	else{
@@ -160,7 +162,6 @@ arrow.SetActive(false);
 totalcount=totalcount+calcnum;
  GameManager.Instance.totalamount=totalcount;
 GameObject.Find("TextMesh (1)").GetComponent<tk2dTextMesh>().text=""+totalcount;
-buttonenable();
 checkfalse=false;
 counteritems++;
 gone();

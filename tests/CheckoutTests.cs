@@ -17,6 +17,7 @@ public class CheckoutTests : World
 		GameManager.Instance.array[1] = "milk";
 		GameManager.Instance.array[2] = "bread";
 		Scene4.totalcount = 40;
+		Scene4.randomnum = 3;
 		Make("milk", 8f, 0f);
 		Make("bread", 8f, 0f);
 		Make("lifafa", 8f, 0f);
@@ -33,6 +34,14 @@ public class CheckoutTests : World
 		scene.forward = Make("forward");
 		scene.arrow = Make("arrow");
 		scene.arraynum = keys;
+	}
+
+	// Presses a number key, as its button does while enabled, then plus.
+	void Press(int value)
+	{
+		if (keys[value - 1].GetComponent<tk2dButton>().enabled)
+			scene.btncalc(value + 1);
+		scene.plus();
 	}
 
 	int Price()
@@ -55,6 +64,7 @@ public class CheckoutTests : World
 		Assert.True(Enabled("+"));
 		Assert.False(keys[0].GetComponent<tk2dButton>().enabled);
 		scene.plus();
+		Press(first);
 		Assert.Equal("" + first, Text("TextMesh (1)"));
 		Assert.False(scene.forward.activeSelf);
 		int second = Price();
@@ -78,6 +88,8 @@ public class CheckoutTests : World
 	{
 		Load(2, Checkout);
 		Engine.Step();
+		Press(3);
+		Assert.Equal(0, GameManager.Instance.totalamount);
 		int price = Price();
 		scene.gameObject.SendMessage("btncalc", price % 9 + 2);
 		Assert.False(Enabled("+"));

@@ -52,6 +52,7 @@ public class ShopTests : World
 			Make("arrow2", typeof(tk2dSprite));
 			Make("fruit2shade", 5f, 5f);
 			item = Item("fruit2", "2", 2f, 1f);
+			item.transform.parent = Make("shelf", 1f, 0f).transform;
 		});
 		Engine.Step();
 		Engine.MouseDown(item, new Vector3(2f, 1f));
