@@ -69,19 +69,18 @@ public class collisonScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Tips "basket (2)" over for one second, then rights it; this runs regardless of which basket
-	/// script started it.
+	/// Tips the basket that took the item over for one second, then rights it.
 	/// </summary>
 	IEnumerator change(GameObject game)
 	{
-		iTween.RotateTo(GameObject.Find("basket (2)"),iTween.Hash("z",90,"easeType",iTween.EaseType.easeOutSine,"time",0.1f));
+		iTween.RotateTo(game,iTween.Hash("z",90,"easeType",iTween.EaseType.easeOutSine,"time",0.1f));
 		// Raising the sorting order while tilted draws the basket above its neighbours, and 1
 		// restores the resting layer.
 		game.GetComponent<tk2dSprite>().SortingOrder = 5;
 		GameObject.Find("CompleteSound").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(1f);
 		
-		iTween.RotateTo(GameObject.Find("basket (2)"),iTween.Hash("z",0,"easeType",iTween.EaseType.easeOutSine,"time",0.1f));
+		iTween.RotateTo(game,iTween.Hash("z",0,"easeType",iTween.EaseType.easeOutSine,"time",0.1f));
 		game.GetComponent<tk2dSprite>().SortingOrder = 1;
 	}
 }

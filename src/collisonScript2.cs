@@ -60,8 +60,7 @@ public class collisonScript2 : MonoBehaviour {
 			onetime = false;
 		}
 		
-		// onetime1 is never cleared here, so corn can trigger again if it re-enters before its
-		// collider is destroyed.
+		// onetime1 guards corn the same way, and leaves onetime for the water.
 		if(other.gameObject.name == "corn" && onetime1)
 		{
 			Destroy(other.gameObject.GetComponent<Drag>());
@@ -71,7 +70,7 @@ public class collisonScript2 : MonoBehaviour {
 			other.gameObject.GetComponent<tk2dSpriteAnimator>().Play();
 			other.gameObject.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = croncomplete;	
 			iTween.MoveTo(GameObject.Find("wateronpot"),iTween.Hash("y",0.12f,"easeType",iTween.EaseType.linear,"time",2f,"oncomplete","","oncompletetarget",this.gameObject));
-			onetime = false;
+			onetime1 = false;
 		}
 	}
 	

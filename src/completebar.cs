@@ -34,8 +34,8 @@ public class completebar : MonoBehaviour {
 		
 		iTween.RotateTo(this.gameObject.transform.parent.gameObject,iTween.Hash("z",this.gameObject.transform.parent.gameObject.transform.eulerAngles.z +5f,"easeType",iTween.EaseType.easeOutSine,"time",0.5f,"LoopType",iTween.LoopType.pingPong,"speed",100));
 		yield return new WaitForSeconds(3f);
-		// Stops tweens by the parent's name, ending the ping-pong shake started above.
-		iTween.Stop(this.gameObject.transform.parent.name);
+		// Stops the parent's tweens, ending the ping-pong shake started above.
+		iTween.Stop(this.gameObject.transform.parent.gameObject);
 		GameObject.Find("cross").AddComponent<BlinkEffect>();
 		// Skips replaying when another bar has already started the alarm.
 		if(!GameObject.Find("AlarmSound").GetComponent<AudioSource>().isPlaying)

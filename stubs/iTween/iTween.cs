@@ -36,14 +36,6 @@ public class iTween : MonoBehaviour
 				Destroy(c);
 	}
 
-	// Stops the tweens of the object of that name.
-	public static void Stop(string name)
-	{
-		GameObject target = GameObject.Find(name);
-		if (target != null)
-			Stop(target);
-	}
-
 	// A new tween ends the running one of its kind, unless it repeats that one's arguments exactly.
 	static void Launch(GameObject target, string kind, Hashtable args)
 	{
