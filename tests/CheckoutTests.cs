@@ -39,7 +39,7 @@ public class CheckoutTests : World
 	// Presses a number key, as its button does while enabled, then plus.
 	void Press(int value)
 	{
-		if (keys[value - 1].GetComponent<tk2dButton>().enabled)
+		if (Enabled("" + value))
 			scene.btncalc(value + 1);
 		scene.plus();
 	}
