@@ -21,18 +21,18 @@ public class Drag : MonoBehaviour
     {
         // The spring-back target is stored in local space, matching the "islocal" MoveTo on
         // release.
-        this.pos = base.transform.localPosition;
+        this.pos = transform.localPosition;
     }
 
     private void OnMouseDown()
     {
        // The offset keeps the point where the item was grabbed, so it does not jump to the cursor.
-       this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3((float) Input.mousePosition.x, (float) Input.mousePosition.y, this.screenPoint.z));
+       this.offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
 
      
        // For "fruit" objects this needs "arrow2" and "fruit<tag>shade" in the scene; Find returns
        // null otherwise and the access throws. The arrow sits 0.3 above the shade.
-       if(base.gameObject.transform.name.Contains("fruit") && GameManager.Instance.isgamecheck == true)
+       if(gameObject.transform.name.Contains("fruit") && GameManager.Instance.isgamecheck == true)
         {
             GameObject.Find("arrow2").transform.position = new Vector2(GameObject.Find("fruit" + gameObject.tag + "shade").transform.position.x,GameObject.Find("fruit" + gameObject.tag + "shade").transform.position.y + 0.3f);
             GameObject.Find("arrow2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
@@ -58,9 +58,8 @@ public class Drag : MonoBehaviour
 
     private void OnMouseDrag()
     {
-        Vector3 position = new Vector3((float) Input.mousePosition.x, (float) Input.mousePosition.y, this.screenPoint.z);
-        Vector3 vector2 = Camera.main.ScreenToWorldPoint(position) + this.offset;
-        base.gameObject.transform.position= new Vector3(vector2.x, vector2.y, -1f);//-1f for camera visibility all other objects are at zero in 3D world positions
+        Vector3 point = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z)) + this.offset;
+        gameObject.transform.position= new Vector3(point.x, point.y, -1f);//-1f for camera visibility all other objects are at zero in 3D world positions
 
         if (this.ActionMoveEvent != null)
         {
@@ -77,14 +76,14 @@ public class Drag : MonoBehaviour
         // same with a different ease, then fades.
         if (Application.loadedLevel == 1 && gameObject.tag != "9")               // condition added for game 2 so that if villan is droped back into bank then no lift action        
          {
-            iTween.RotateTo(base.gameObject, iTween.Hash(new object[] {  "z", 1080, "easeType", iTween.EaseType.easeOutSine, "time", 0.5f }));
-            iTween.MoveTo(base.gameObject, iTween.Hash(new object[] { "position", this.pos, "easeType", iTween.EaseType.easeInCirc, "time", 0.5f, "islocal", true }));
+            iTween.RotateTo(gameObject, iTween.Hash("z", 1080, "easeType", iTween.EaseType.easeOutSine, "time", 0.5f));
+            iTween.MoveTo(gameObject, iTween.Hash("position", this.pos, "easeType", iTween.EaseType.easeInCirc, "time", 0.5f, "islocal", true));
         }
 
         if (Application.loadedLevel == 1 && gameObject.tag == "9")                  // condition added for game 2 so that if villan is droped back into bank then lift action
         {
-            iTween.RotateTo(base.gameObject, iTween.Hash(new object[] { "z", 1080, "easeType", iTween.EaseType.easeOutSine, "time", 0.5f}));
-            iTween.MoveTo(base.gameObject, iTween.Hash(new object[] { "position", this.pos, "easeType", iTween.EaseType.easeOutSine, "time", 0.5f, "islocal", true }));
+            iTween.RotateTo(gameObject, iTween.Hash("z", 1080, "easeType", iTween.EaseType.easeOutSine, "time", 0.5f));
+            iTween.MoveTo(gameObject, iTween.Hash("position", this.pos, "easeType", iTween.EaseType.easeOutSine, "time", 0.5f, "islocal", true));
                                                                                                                                                              // this function will no be called if this gameobject is collected by character
             StartCoroutine(end(gameObject));
         }
