@@ -132,24 +132,16 @@ public class TsAdsManager : MonoBehaviour
 	
 	public void InitializeUnityAds ()
 	{
-		 string  gameId 	=	null;
-		
-			gameId 	=	AndroidUnityIDLoc;
-		
         // On unsupported platforms Unity Ads is never initialized, so ShowUnityAd will use the
         // AdMob fallback.
         if (UnityEngine.Advertisements.Advertisement.isSupported) 
 		{
-            UnityEngine.Advertisements.Advertisement.Initialize(gameId);
+            UnityEngine.Advertisements.Advertisement.Initialize(AndroidUnityIDLoc);
         }
 	}
 		
 	public static void ShowUnityAd ()
 	{
-		string  gameId 	=	null;
-		
-			gameId 	=	AndroidUnityIDLoc;
-		
         // When no Unity ad is ready, the AdMob interstitial is shown instead, so every call tries
         // to show some ad.
         if (UnityEngine.Advertisements.Advertisement.IsReady ()) 
