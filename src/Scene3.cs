@@ -12,7 +12,7 @@ public class Scene3 : MonoBehaviour {
     public GameObject churi1obj;
     public GameObject churi2obj;
 
-    int num1;
+    int tapcount;
 
     public GameObject forward;
     public GameObject indication;
@@ -40,18 +40,18 @@ public class Scene3 : MonoBehaviour {
         hand.GetComponent<tk2dSpriteAnimator>().Play();
         // Assignment replaces any earlier handler, so repeated taps never stack hide-hand
         // callbacks.
-        hand.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = completbarn;
+        hand.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = hidehand;
         // once is cleared in comp(), so taps stop changing pictures once the cutting stage starts.
         if(once){
-        // num1 is shared by every tapped object, not kept per object; it is reset to 0 on the
+        // tapcount is shared by every tapped object, not kept per object; it is reset to 0 on the
         // fifth tap, so each slide-away takes five taps.
-        num1++;
+        tapcount++;
 
         // The sprite name joins the tapped object's number and the tap count, so the third tap on
         // object 1 shows sprite "13".
-        GameObject.Find("" + num).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("" + num).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName(""+num + "" + num1));
+        GameObject.Find("" + num).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("" + num).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName(""+num + tapcount));
 
-        if(num1 == 5){
+        if(tapcount == 5){
         if (num == 1)
         {
             iTween.MoveTo(GameObject.Find("" + num), iTween.Hash("x", 10, "easeType", iTween.EaseType.easeInOutExpo, "time", 1f));
@@ -62,7 +62,7 @@ public class Scene3 : MonoBehaviour {
         {
             iTween.MoveTo(GameObject.Find("" + num), iTween.Hash("x", 10, "easeType", iTween.EaseType.easeInOutExpo, "time", 1f, "oncomplete", "comp", "oncompletetarget", gameObject));
         }
-        num1 = 0;
+        tapcount = 0;
         }
         }
     }
@@ -191,7 +191,7 @@ public class Scene3 : MonoBehaviour {
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 
-    void completbarn(tk2dSpriteAnimator arg1,tk2dSpriteAnimationClip arg2)
+    void hidehand(tk2dSpriteAnimator arg1,tk2dSpriteAnimationClip arg2)
     {
         hand.SetActive(false);
     }
