@@ -25,11 +25,11 @@ GameObject.Find("potanim").transform.eulerAngles=new Vector3(0,0,0);
 Destroy(GameObject.Find("potanim").GetComponent<Drag>());
 GameObject.Find("potanim").GetComponent<tk2dSpriteAnimator>().Play();
 // The stars and forward button come only after the pour clip finishes.
-GameObject.Find("potanim").GetComponent<tk2dSpriteAnimator>().AnimationCompleted=complet;
+GameObject.Find("potanim").GetComponent<tk2dSpriteAnimator>().AnimationCompleted=complete;
 iTween.ScaleTo(GameObject.Find("soup"),iTween.Hash("x",1,"y",1,"easeType",iTween.EaseType.linear));
 	}
     }
-void complet (tk2dSpriteAnimator arg1,tk2dSpriteAnimationClip arg2){
+void complete (tk2dSpriteAnimator arg1,tk2dSpriteAnimationClip arg2){
 GameObject.Find("potanim").GetComponent<tk2dSprite>().color=new Color(1,1,1,0);
 forward.SetActive(true);
 GameObject.Find("stars (1)").GetComponent<ParticleSystem>().Play();

@@ -68,7 +68,7 @@ public class collisonScript2 : MonoBehaviour {
 			GameObject.Find("indication").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 			other.gameObject.transform.position = new Vector2(-0.1330707f,0.9575214f);
 			other.gameObject.GetComponent<tk2dSpriteAnimator>().Play();
-			other.gameObject.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = croncomplete;	
+			other.gameObject.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = corncomplete;	
 			iTween.MoveTo(GameObject.Find("wateronpot"),iTween.Hash("y",0.12f,"easeType",iTween.EaseType.linear,"time",2f,"oncomplete","","oncompletetarget",this.gameObject));
 			onetime1 = false;
 		}
@@ -93,7 +93,7 @@ public class collisonScript2 : MonoBehaviour {
 	/// <summary>
 	/// Called when the corn clip ends; starts stirring and the clock, and arms the fade in Update.
 	/// </summary>
-	void croncomplete(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+	void corncomplete(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
 	{
 		chamach.SetActive(true);
 		GameObject.Find("mixing").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,1f);
