@@ -17,23 +17,23 @@ public static int counteritem;//for play particular item by serial use in nextit
   public static int totalcount;
  public static int randomnum;
 public GameObject[] arraynum;
- public static bool checkfalse;
+ public static bool rightkey;
  /// <summary>
  /// Slots are 1-based: index i holds the wrapper for GameManager.Instance.array[i], slot 0 stays
  /// empty. Holds at most 99 items.
  /// </summary>
  public GameObject[] arraygam=new GameObject[100];
- public static int counteritems;
+ public static int addeditems;
  public static bool firsttime;
  public bool once;
     void Start () {
 	// totalcount is static, so it is cleared with totalamount: each visit sums from 0.
 	GameManager.Instance.totalamount=0;
 	totalcount=0;
-	checkfalse=false;
+	rightkey=false;
 	disablebutton();//keys open when a price shows in tbarcode(), not on a last visit's price
 	forward.SetActive(false);//after end it will active 
-	counteritems=0;
+	addeditems=0;
 	firsttime=true;
 	arrow.SetActive(false);
 	// Starts at 1 because wrappers are stored from index 1; nextitem() advances it after each
@@ -59,7 +59,7 @@ TsAdsManager.ShowChartboost();
     void Update () {
 // Fires once, when the number of summed items reaches the item count; once stops the stars and
 // sound from replaying every frame.
-if(counteritems==GameManager.Instance.counter&&once){//check for continue game
+if(addeditems==GameManager.Instance.counter&&once){//check for continue game
 once=false;
 GameObject.Find("+").GetComponent<tk2dButton>().enabled=false;//now u can't use plus
 forward.SetActive(true);
@@ -147,7 +147,7 @@ public void btncalc(int num){//number press
 	calcnum=num-1;
 	GameObject.Find("TextMesh (1)").GetComponent<tk2dTextMesh>().text=""+calcnum;
 	GameObject.Find("+").GetComponent<tk2dButton>().enabled=true;
-	checkfalse=true;
+	rightkey=true;
 	// Keys stay locked until the next price shows, so a price is added once per item.
 	disablebutton();
 	}
@@ -157,13 +157,13 @@ public void btncalc(int num){//number press
 }
 public void plus (){//summation
 // Guard so plus only adds after a correct key press; cleared below to block repeat taps.
-if(checkfalse){
+if(rightkey){
 arrow.SetActive(false);
 totalcount=totalcount+calcnum;
  GameManager.Instance.totalamount=totalcount;
 GameObject.Find("TextMesh (1)").GetComponent<tk2dTextMesh>().text=""+totalcount;
-checkfalse=false;
-counteritems++;
+rightkey=false;
+addeditems++;
 gone();
 }
 }
