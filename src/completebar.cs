@@ -32,7 +32,7 @@ public class completebar : MonoBehaviour {
 		else if(this.gameObject.name.Contains("4"))
 			{GameManager.Instance.four = true;}
 		
-		iTween.RotateTo(this.gameObject.transform.parent.gameObject,iTween.Hash("z",this.gameObject.transform.parent.gameObject.transform.eulerAngles.z +5f,"easeType",iTween.EaseType.easeOutSine,"time",0.5f,"LoopType",iTween.LoopType.pingPong,"speed",100));
+		iTween.RotateTo(this.gameObject.transform.parent.gameObject,iTween.Hash("z",this.gameObject.transform.parent.eulerAngles.z +5f,"easeType",iTween.EaseType.easeOutSine,"time",0.5f,"LoopType",iTween.LoopType.pingPong,"speed",100));
 		yield return new WaitForSeconds(3f);
 		// Stops the parent's tweens, ending the ping-pong shake started above.
 		iTween.Stop(this.gameObject.transform.parent.gameObject);
